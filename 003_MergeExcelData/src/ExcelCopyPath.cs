@@ -33,8 +33,8 @@ namespace MergeExcelData
 		public Boolean ShowWindow { get; set; }
 
 		/// <summary>
-		/// Saved and loaded as "DontRemove". The constructor note reads it as removing files
-		/// without read/write permission, but nothing here acts on it.
+		/// Saved and loaded as "DontRemove" and handed on to TransferDefList.dontRemove: the unused
+		/// default sheets of a new destination workbook are kept.
 		/// </summary>
 		public Boolean DontRemove { get; set; }
 

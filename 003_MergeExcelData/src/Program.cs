@@ -82,6 +82,8 @@ namespace MergeExcelData
                             defList.sourceFolder = edf.excelCopyPath.SourcePath;
                             defList.overwrite = edf.excelCopyPath.Overwite;
                             defList.openAfterFinishing = edf.excelCopyPath.OpenAfterFinishing;
+                            defList.showWindow = edf.excelCopyPath.ShowWindow;
+                            defList.dontRemove = edf.excelCopyPath.DontRemove;
                             foreach (ExcelCopyDef tdef in edf.list)
                             {
                                 TransferDef td =

@@ -159,7 +159,7 @@ namespace MergeExcelData
                     return ws;
                 }
             }
-            Worksheet newWS = wb.Worksheets.Add();
+            Worksheet newWS = (Worksheet)wb.Worksheets.Add();
             newWS.Name = name;
             return newWS;
         }

@@ -9,7 +9,7 @@ namespace Microsoft.Office.Interop.Excel
 	/// Only Add and enumeration are declared on Sheets. Any other member used later must be added
 	/// here with Excel's DispId.
 	/// </summary>
-	[ComImport, DefaultMember("_Default"), TypeIdentifier]
+	[ComImport, DefaultMember("_Default")]
 	[Guid("000208D7-0000-0000-C000-000000000046")]
 	public interface Sheets : IEnumerable
 	{

@@ -10,7 +10,6 @@ namespace Microsoft.Office.Interop.Excel
 	/// type library, because calls are dispatched by that number rather than by name.
 	/// </summary>
 	[ComImport, DefaultMember("_Default")]
-	[TypeIdentifier]
 	[Guid("000208DB-0000-0000-C000-000000000046")]
 	public interface Workbooks : IEnumerable
 	{

@@ -7,7 +7,7 @@ namespace Microsoft.Office.Interop.Excel
 	/// Only the members declared on _Workbook are callable. Their DispIds and parameter order must
 	/// match Excel exactly.
 	/// </summary>
-	[ComImport, TypeIdentifier]
+	[ComImport]
 	[Guid("000208DA-0000-0000-C000-000000000046")]
 	public interface _Workbook
 	{

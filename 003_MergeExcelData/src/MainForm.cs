@@ -1,0 +1,109 @@
+using System;
+using System.Windows.Forms;
+
+namespace MergeExcelData
+{
+    /// <summary>
+    /// Edytor jednej definicji: reguły kopiowania w siatce, katalog źródłowy, plik docelowy
+    /// i flagi ExcelCopyPath.
+    /// </summary>
+    public partial class MainForm : Form
+    {
+        private ExcelCopyDefXMLList definition;
+
+        public MainForm()
+            : this(new ExcelCopyDefXMLList())
+        {
+        }
+
+        public MainForm(ExcelCopyDefXMLList definition)
+        {
+            this.definition = definition;
+            InitializeComponent();
+        }
+
+        private void MainForm_Load(object sender, EventArgs e)
+        {
+            dataGridView.AutoGenerateColumns = false;
+            dataGridView.DataSource = definition.list;
+            txtSourcePath.Text = definition.excelCopyPath.SourcePath;
+            txtDestinationFile.Text = definition.excelCopyPath.DestinationFile;
+            cbOverwrite.Checked = definition.excelCopyPath.Overwite;
+            cbOpenAfterFinishing.Checked = definition.excelCopyPath.OpenAfterFinishing;
+            cbShowWindow.Checked = definition.excelCopyPath.ShowWindow;
+            cbDontRemove.Checked = definition.excelCopyPath.DontRemove;
+        }
+
+        private void SaveChanges()
+        {
+            dataGridView.EndEdit();
+            definition.excelCopyPath.SourcePath = txtSourcePath.Text;
+            definition.excelCopyPath.DestinationFile = txtDestinationFile.Text;
+            definition.excelCopyPath.Overwite = cbOverwrite.Checked;
+            definition.excelCopyPath.OpenAfterFinishing = cbOpenAfterFinishing.Checked;
+            definition.excelCopyPath.ShowWindow = cbShowWindow.Checked;
+            definition.excelCopyPath.DontRemove = cbDontRemove.Checked;
+        }
+
+        private void btnSourcePath_Click(object sender, EventArgs e)
+        {
+            FolderBrowserDialog dialog = new FolderBrowserDialog();
+            dialog.SelectedPath = txtSourcePath.Text;
+            if (dialog.ShowDialog() == DialogResult.OK)
+            {
+                txtSourcePath.Text = dialog.SelectedPath;
+            }
+        }
+
+        private void btnDestinationFile_Click(object sender, EventArgs e)
+        {
+            SaveFileDialog dialog = new SaveFileDialog();
+            dialog.FileName = txtDestinationFile.Text;
+            dialog.OverwritePrompt = false;
+            dialog.DefaultExt = "xlsx";
+            dialog.Filter = "Excel 2007 i nowsze|*.xlsx|Wszystkie pliki|*.*";
+            if (dialog.ShowDialog() == DialogResult.OK)
+            {
+                txtDestinationFile.Text = dialog.FileName;
+            }
+        }
+
+        /// <summary>
+        /// Zapisuje do pliku definicji; definicja bez pliku pyta o nazwę.
+        /// </summary>
+        private void btnSave_Click(object sender, EventArgs e)
+        {
+            SaveChanges();
+            if (definition.ConfigurationFileName == "")
+            {
+                SaveFileDialog dialog = new SaveFileDialog();
+                dialog.DefaultExt = "med";
+                dialog.Filter = "Definicja scalania|*.med|Wszystkie pliki|*.*";
+                if (dialog.ShowDialog() != DialogResult.OK)
+                {
+                    return;
+                }
+                definition.ConfigurationFileName = dialog.FileName;
+            }
+            definition.SaveXMLToFile();
+        }
+
+        /// <summary>
+        /// Uruchamia reguły z siatki (wiersze z błędnym adresem komórki odpadają).
+        /// </summary>
+        private void btnRun_Click(object sender, EventArgs e)
+        {
+            SaveChanges();
+            TransferDefList defList = new TransferDefList();
+            defList.SaveDataGridView(dataGridView);
+            defList.destinationFile = definition.excelCopyPath.DestinationFile;
+            defList.sourceFolder = definition.excelCopyPath.SourcePath;
+            defList.overwrite = definition.excelCopyPath.Overwite;
+            defList.openAfterFinishing = definition.excelCopyPath.OpenAfterFinishing;
+            defList.showWindow = definition.excelCopyPath.ShowWindow;
+            defList.dontRemove = definition.excelCopyPath.DontRemove;
+            Progress form = new Progress(defList);
+            form.ShowDialog();
+        }
+    }
+}
