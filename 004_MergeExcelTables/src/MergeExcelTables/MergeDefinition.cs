@@ -160,7 +160,7 @@ namespace MergeExcelTables
             /// </summary>
             JustSave, SaveAndOpenFolder, CreateReportAndOpenFolder
         }
-		private PostExecActionEnum postExecAction;
+		private MergeExcelTables.PostExecActionEnum postExecAction;
 		private string postFolderPath="";
 		private bool postAddDate=true;
 		private bool postAskBeforeStarting=true;
@@ -169,7 +169,7 @@ namespace MergeExcelTables
 		private bool postOpenDestination;
 
 		[XmlElement("postExecAction")]
-		public PostExecActionEnum PostExecAction
+		public MergeExcelTables.PostExecActionEnum PostExecAction
 		{
 			get { return postExecAction; }
 			set { postExecAction = value; }
