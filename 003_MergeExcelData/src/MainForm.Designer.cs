@@ -141,35 +141,30 @@ namespace MergeExcelData
             // 
             // SheetFrom
             // 
-            this.SheetFrom.DataPropertyName = "SheetFrom";
             this.SheetFrom.HeaderText = "Arkusz źródłowy";
             this.SheetFrom.Name = "SheetFrom";
             this.SheetFrom.Width = 130;
             // 
             // CellFrom
             // 
-            this.CellFrom.DataPropertyName = "CellFrom";
             this.CellFrom.HeaderText = "Komórka źródłowa ({NR}, {PLIK})";
             this.CellFrom.Name = "CellFrom";
             this.CellFrom.Width = 150;
             // 
             // SheetTo
             // 
-            this.SheetTo.DataPropertyName = "SheetTo";
             this.SheetTo.HeaderText = "Arkusz docelowy";
             this.SheetTo.Name = "SheetTo";
             this.SheetTo.Width = 130;
             // 
             // CellTo
             // 
-            this.CellTo.DataPropertyName = "CellTo";
             this.CellTo.HeaderText = "Komórka docelowa";
             this.CellTo.Name = "CellTo";
             this.CellTo.Width = 120;
             // 
             // Description
             // 
-            this.Description.DataPropertyName = "Description";
             this.Description.HeaderText = "Opis";
             this.Description.Name = "Description";
             this.Description.Width = 180;

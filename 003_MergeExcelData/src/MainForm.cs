@@ -24,8 +24,12 @@ namespace MergeExcelData
 
         private void MainForm_Load(object sender, EventArgs e)
         {
-            dataGridView.AutoGenerateColumns = false;
-            dataGridView.DataSource = definition.list;
+            // Siatka bez wiązania danych (DataGridView związany z BindingList wykłada się pod Mono
+            // przy dodawaniu wierszy); reguły są przepisywane tam i z powrotem.
+            foreach (ExcelCopyDef rule in definition.list)
+            {
+                dataGridView.Rows.Add(rule.SheetFrom, rule.CellFrom, rule.SheetTo, rule.CellTo, rule.Description);
+            }
             txtSourcePath.Text = definition.excelCopyPath.SourcePath;
             txtDestinationFile.Text = definition.excelCopyPath.DestinationFile;
             cbOverwrite.Checked = definition.excelCopyPath.Overwite;
@@ -37,6 +41,19 @@ namespace MergeExcelData
         private void SaveChanges()
         {
             dataGridView.EndEdit();
+            definition.list.Clear();
+            foreach (DataGridViewRow row in dataGridView.Rows)
+            {
+                if (!row.IsNewRow)
+                {
+                    definition.list.Add(new ExcelCopyDef(
+                        Convert.ToString(row.Cells["SheetFrom"].Value),
+                        Convert.ToString(row.Cells["CellFrom"].Value),
+                        Convert.ToString(row.Cells["SheetTo"].Value),
+                        Convert.ToString(row.Cells["CellTo"].Value),
+                        Convert.ToString(row.Cells["Description"].Value)));
+                }
+            }
             definition.excelCopyPath.SourcePath = txtSourcePath.Text;
             definition.excelCopyPath.DestinationFile = txtDestinationFile.Text;
             definition.excelCopyPath.Overwite = cbOverwrite.Checked;
