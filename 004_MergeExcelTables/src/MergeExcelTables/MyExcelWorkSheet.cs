@@ -32,10 +32,10 @@ namespace MergeExcelTables
             int destHeaderRow = mergeDefinition.DestHeaderNumber;
             bool byName = mergeDefinition.MatchByName && mergeDefinition.SrcHasHeader && mergeDefinition.DestHasHeader;
 
-            // nagłówki arkusza docelowego: nazwa -> kolumna
+            // nagłówki arkusza docelowego: nazwa -> kolumna (tylko do dopasowania po nazwie)
             Dictionary<string, int> destColumns = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase);
             int destLastColumn = mergeDefinition.MatchStartingColumnNumber - 1;
-            if (mergeDefinition.DestHasHeader && LastFilledRow(wsDest) >= destHeaderRow)
+            if (byName && LastFilledRow(wsDest) >= destHeaderRow)
             {
                 Range destUsed = wsDest.UsedRange;
                 for (int col = mergeDefinition.MatchStartingColumnNumber; col < destUsed.Column + destUsed.Columns.Count; col++)
@@ -99,13 +99,14 @@ namespace MergeExcelTables
                 for (int col = 1; col <= srcLastColumn; col++)
                 {
                     Range srcCell = ws.Range[GetAddress(col, row)];
-                    if (columnMap[col] == 0 || srcCell.Value2 == null)
+                    object value = srcCell.Value2;
+                    if (columnMap[col] == 0 || value == null)
                     {
                         continue;
                     }
                     Range destCell = wsDest.Range[GetAddress(columnMap[col], destRow)];
                     destCell.NumberFormat = srcCell.NumberFormat;
-                    destCell.Value2 = srcCell.Value2;
+                    destCell.Value2 = value;
                 }
             }
             mergeDefinition.TmpActions.Add("Dopisane wiersze " + firstDestRow + "-" + (destRow - 1) + " w arkuszu " + destSheetName);
