@@ -204,14 +204,14 @@ namespace Tests
         }
 
         [Fact]
-        public void B1_CatalogueIsWrittenOnFirstUseAndReadBackUpperCased()
+        public void B1_CatalogueIsWrittenOnFirstUseAndReadBackUnchanged()
         {
             File.Delete(Path.Combine(TestEnvironment.BinDir, "instructions.xml"));
             InstructionXML first = new InstructionXML();
             Assert.Contains(first.list, i => i.Code == "ExcelStart");
             InstructionXML second = new InstructionXML();
             Assert.Equal(first.list.Count, second.list.Count);
-            Assert.Contains(second.list, i => i.Code == "EXCELSTART" && i.DisplayName == "URUCHOM EXCEL" && i.OrderNumber == 200);
+            Assert.Contains(second.list, i => i.Code == "ExcelStart" && i.DisplayName == "Uruchom Excel" && i.OrderNumber == 200);
         }
     }
 

@@ -42,14 +42,13 @@ namespace ExcelBI
                 {   
                     if(reader.NodeType == XmlNodeType.Element && reader.Name == "Instruction")
                     {
-                        // Code and DisplayName are upper-cased on load, so lookups must compare
-                        // against upper-case codes, while a freshly built list keeps its original
-                        // casing until the next start.
-                        string attrCode = reader.GetAttribute("Code").ToUpper();
+                        // Code and DisplayName are read as written, so every start gives the
+                        // same casing as the freshly built list.
+                        string attrCode = reader.GetAttribute("Code");
                         // Any element missing an attribute throws on GetAttribute's null, and a
                         // bad IsInstruction or OrderNumber throws from Parse; one damaged entry
                         // aborts the whole load and leaves the reader open.
-                        Instruction instr = new Instruction(attrCode, reader.GetAttribute("DisplayName").ToUpper(), Boolean.Parse(reader.GetAttribute("IsInstruction")), Int32.Parse(reader.GetAttribute("OrderNumber")), reader.GetAttribute("Description"));
+                        Instruction instr = new Instruction(attrCode, reader.GetAttribute("DisplayName"), Boolean.Parse(reader.GetAttribute("IsInstruction")), Int32.Parse(reader.GetAttribute("OrderNumber")), reader.GetAttribute("Description"));
                         list.Add(instr);
                     }
                 }
@@ -66,7 +65,7 @@ namespace ExcelBI
         private void InitializeList()
         {
             //operacje na aplikacji
-            list.Add(new Instruction("WorkbookOperationsGroup", "---Operacje na aplikacji Excel---", false, 100,
+            list.Add(new Instruction("ExcelOperationsGroup", "---Operacje na aplikacji Excel---", false, 100,
                 "Operacje na aplikacji Excel, wybierz jedną z poniższych operacji"));
             list.Add(new Instruction("ExcelStart", "Uruchom Excel", true, 200, "Uruchamia aplikację Excel"));
             list.Add(new Instruction("ExcelShow", "Pokaż okno Excel", true, 300, "Pokazuje okno aplikacji Excel"));
