@@ -50,6 +50,8 @@ namespace Tests
             {
                 definition.list.Add(rule);
             }
+            // Niedokończony wiersz siatki (pola null) zapis pomija.
+            definition.list.Add(new ExcelCopyDef { SheetFrom = "Dane", CellFrom = "B2" });
             definition.excelCopyPath = new ExcelCopyPath(source, destination, overwrite, false, false, dontRemove);
             definition.SaveXMLToFile();
             return definition.ConfigurationFileName;

@@ -18,8 +18,7 @@ namespace MergeExcelData
         public String Description { get; set; }
 
         /// <summary>
-        /// Leaves every field null. The save filter compares with "" only, so a null field still
-        /// gets written.
+        /// Leaves every field null; the save filter drops a rule with a null field.
         /// </summary>
         public ExcelCopyDef()
         {

@@ -127,66 +127,70 @@ namespace MergeExcelData
         {
 			// Writes UTF-16 and replaces any existing file at this path.
 			XmlTextWriter reader = new XmlTextWriter(configurationFileName, System.Text.Encoding.Unicode);
-			
-			reader.WriteStartDocument();
-			reader.WriteStartElement("Data");
-            foreach (var encyc in list)
-            {
-                // Rules with any empty field are dropped on save, so half-filled grid rows vanish
-                // on reload.
-                if ((encyc.CellFrom != "") && (encyc.CellTo != "")
-                       && (encyc.SheetFrom != "") && (encyc.SheetTo != "")
-                       && (encyc.Description != ""))
+			try
+			{
+				reader.WriteStartDocument();
+				reader.WriteStartElement("Data");
+                foreach (var encyc in list)
                 {
-                    reader.WriteStartElement("ExcelCopyDef");
-                    reader.WriteStartAttribute("SheetFrom");
-                    reader.WriteString(encyc.SheetFrom.ToUpper());
-                    reader.WriteEndAttribute();
-                    reader.WriteStartAttribute("CellFrom");
-                    reader.WriteString(encyc.CellFrom.ToUpper());
-                    reader.WriteEndAttribute();
-                    reader.WriteStartAttribute("SheetTo");
-                    reader.WriteString(encyc.SheetTo.ToUpper());
-                    reader.WriteEndAttribute();
-                    reader.WriteStartAttribute("CellTo");
-                    reader.WriteString(encyc.CellTo.ToUpper());
-                    reader.WriteEndAttribute();
-                    reader.WriteStartAttribute("Description");
-                    reader.WriteString(encyc.Description);
-                    reader.WriteEndAttribute();
-                    reader.WriteEndElement();
+                    // Rules with any empty or unset field are dropped on save, so half-filled grid
+                    // rows vanish on reload.
+                    if (!String.IsNullOrEmpty(encyc.CellFrom) && !String.IsNullOrEmpty(encyc.CellTo)
+                           && !String.IsNullOrEmpty(encyc.SheetFrom) && !String.IsNullOrEmpty(encyc.SheetTo)
+                           && !String.IsNullOrEmpty(encyc.Description))
+                    {
+                        reader.WriteStartElement("ExcelCopyDef");
+                        reader.WriteStartAttribute("SheetFrom");
+                        reader.WriteString(encyc.SheetFrom.ToUpper());
+                        reader.WriteEndAttribute();
+                        reader.WriteStartAttribute("CellFrom");
+                        reader.WriteString(encyc.CellFrom.ToUpper());
+                        reader.WriteEndAttribute();
+                        reader.WriteStartAttribute("SheetTo");
+                        reader.WriteString(encyc.SheetTo.ToUpper());
+                        reader.WriteEndAttribute();
+                        reader.WriteStartAttribute("CellTo");
+                        reader.WriteString(encyc.CellTo.ToUpper());
+                        reader.WriteEndAttribute();
+                        reader.WriteStartAttribute("Description");
+                        reader.WriteString(encyc.Description);
+                        reader.WriteEndAttribute();
+                        reader.WriteEndElement();
+                    }
                 }
+
+                // Written once after all rules. The reader takes attributes by name, so their order
+                // here does not matter.
+                reader.WriteStartElement("ExcelCopyPath");
+                reader.WriteStartAttribute("DestinationFile");
+                reader.WriteString(excelCopyPath.DestinationFile);
+                reader.WriteEndAttribute();
+                reader.WriteStartAttribute("SourcePath");
+                reader.WriteString(excelCopyPath.SourcePath);
+                reader.WriteEndAttribute();
+                reader.WriteStartAttribute("Overwrite");
+                // bool.ToString gives "True"/"False", which Boolean.Parse reads back.
+                reader.WriteString(excelCopyPath.Overwite.ToString());
+                reader.WriteEndAttribute();
+                reader.WriteStartAttribute("OpenAfterFinishing");
+                reader.WriteString(excelCopyPath.OpenAfterFinishing.ToString());
+                reader.WriteEndAttribute();
+                reader.WriteStartAttribute("ShowWindow");
+                reader.WriteString(excelCopyPath.ShowWindow.ToString());
+                reader.WriteEndAttribute();
+                reader.WriteStartAttribute("DontRemove");
+                reader.WriteString(excelCopyPath.DontRemove.ToString());
+                reader.WriteEndAttribute();
+                reader.WriteEndElement();
+
+                reader.WriteEndElement();
+				reader.WriteEndDocument();
+                reader.Flush();
             }
-
-            // Written once after all rules. The reader takes attributes by name, so their order
-            // here does not matter.
-            reader.WriteStartElement("ExcelCopyPath");
-            reader.WriteStartAttribute("DestinationFile");
-            reader.WriteString(excelCopyPath.DestinationFile);
-            reader.WriteEndAttribute();
-            reader.WriteStartAttribute("SourcePath");
-            reader.WriteString(excelCopyPath.SourcePath);
-            reader.WriteEndAttribute();
-            reader.WriteStartAttribute("Overwrite");
-            // bool.ToString gives "True"/"False", which Boolean.Parse reads back.
-            reader.WriteString(excelCopyPath.Overwite.ToString());
-            reader.WriteEndAttribute();
-            reader.WriteStartAttribute("OpenAfterFinishing");
-            reader.WriteString(excelCopyPath.OpenAfterFinishing.ToString());
-            reader.WriteEndAttribute();
-            reader.WriteStartAttribute("ShowWindow");
-            reader.WriteString(excelCopyPath.ShowWindow.ToString());
-            reader.WriteEndAttribute();
-            reader.WriteStartAttribute("DontRemove");
-            reader.WriteString(excelCopyPath.DontRemove.ToString());
-            reader.WriteEndAttribute();
-            reader.WriteEndElement();
-
-            reader.WriteEndElement();
-			reader.WriteEndDocument();
-            reader.Flush();
-            // As with reading, an exception before this point leaves the file open.
-            reader.Close();
+            finally
+            {
+                reader.Close();
+            }
         }
 
     }

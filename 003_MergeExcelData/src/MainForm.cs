@@ -119,8 +119,10 @@ namespace MergeExcelData
             defList.openAfterFinishing = definition.excelCopyPath.OpenAfterFinishing;
             defList.showWindow = definition.excelCopyPath.ShowWindow;
             defList.dontRemove = definition.excelCopyPath.DontRemove;
-            Progress form = new Progress(defList);
-            form.ShowDialog();
+            using (Progress form = new Progress(defList))
+            {
+                form.ShowDialog();
+            }
         }
     }
 }

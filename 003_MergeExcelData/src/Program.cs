@@ -96,10 +96,12 @@ namespace MergeExcelData
 
                                 defList.List.Add(td);
                             }
-                            Progress form = new Progress(defList);
                             // The window is shown modally, so the next file starts only after this
-                            // one's window is closed.
-                            form.ShowDialog();
+                            // one's window is closed; it is disposed then.
+                            using (Progress form = new Progress(defList))
+                            {
+                                form.ShowDialog();
+                            }
 
                         }
                         catch (Exception e)

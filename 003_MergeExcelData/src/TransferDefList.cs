@@ -307,57 +307,75 @@ namespace MergeExcelData
             ExcelArith EAsource;
             ExcelArith EAwrite;
 
-            foreach (TransferDef def in List)
+            int done = 0;
+            try
             {
-                wsWrite = SelectWorksheetWrite(wbDestination, def.SheetTo);
-
-                switch (def.CellFrom)
+                foreach (TransferDef def in List)
                 {
-                    case "{NR}":
-                        // The running number rises once per source file, not once per {NR} column;
-                        // several {NR} columns in one file all get the same number.
-                        if (isFirst)
-                        {
-                            maxUsedNumber++;
-                            isFirst = false;
-                        }
-                        EAwrite = new ExcelArith(def.CellTo);
-                        EAwrite.row = def.EmptyRowNumber;
-                        actualWriteCell = wsWrite.Range[EAwrite.Address];
-                        actualWriteCell.Value2 = maxUsedNumber;
-                        break;
+                    wsWrite = SelectWorksheetWrite(wbDestination, def.SheetTo);
 
-                    case "{PLIK}":
-                        EAwrite = new ExcelArith(def.CellTo);
-                        EAwrite.row = def.EmptyRowNumber;
-                        actualWriteCell = wsWrite.Range[EAwrite.Address];
-                        // The link address and its screen tip and display text are all the full
-                        // source path.
-                        wsWrite.Hyperlinks.Add(actualWriteCell, fileName, Type.Missing, fileName, fileName);
-                        break;
-
-                    default:
-                        wsSource = SelectWorksheetRead(wbSource, def.SheetFrom);
-                        if (wsSource != null)
-                        {
-
-                            EAsource = new ExcelArith(def.CellFrom);
+                    switch (def.CellFrom)
+                    {
+                        case "{NR}":
+                            // The running number rises once per source file, not once per {NR} column;
+                            // several {NR} columns in one file all get the same number.
+                            if (isFirst)
+                            {
+                                maxUsedNumber++;
+                                isFirst = false;
+                            }
                             EAwrite = new ExcelArith(def.CellTo);
                             EAwrite.row = def.EmptyRowNumber;
-                            actualSourceCell = wsSource.Range[EAsource.Address];
                             actualWriteCell = wsWrite.Range[EAwrite.Address];
-                            // The format is copied before the value so dates and numbers display
-                            // as they did in the source cell.
-                            actualWriteCell.NumberFormat = actualSourceCell.NumberFormat;
-                            actualWriteCell.Value2 = actualSourceCell.Value2;
-                        }
-                        break;
+                            actualWriteCell.Value2 = maxUsedNumber;
+                            break;
+
+                        case "{PLIK}":
+                            EAwrite = new ExcelArith(def.CellTo);
+                            EAwrite.row = def.EmptyRowNumber;
+                            actualWriteCell = wsWrite.Range[EAwrite.Address];
+                            // The link address and its screen tip and display text are all the full
+                            // source path.
+                            wsWrite.Hyperlinks.Add(actualWriteCell, fileName, Type.Missing, fileName, fileName);
+                            break;
+
+                        default:
+                            wsSource = SelectWorksheetRead(wbSource, def.SheetFrom);
+                            if (wsSource != null)
+                            {
+
+                                EAsource = new ExcelArith(def.CellFrom);
+                                EAwrite = new ExcelArith(def.CellTo);
+                                EAwrite.row = def.EmptyRowNumber;
+                                actualSourceCell = wsSource.Range[EAsource.Address];
+                                actualWriteCell = wsWrite.Range[EAwrite.Address];
+                                // The format is copied before the value so dates and numbers display
+                                // as they did in the source cell.
+                                actualWriteCell.NumberFormat = actualSourceCell.NumberFormat;
+                                actualWriteCell.Value2 = actualSourceCell.Value2;
+                            }
+                            break;
+                    }
+                    // Every definition moves down one row per source file, including ones whose source
+                    // sheet was missing, so all columns of a file stay on the same row.
+                    def.EmptyRowNumber++;
+                    done++;
                 }
-                // Every definition moves down one row per source file, including ones whose source
-                // sheet was missing, so all columns of a file stay on the same row.
-                def.EmptyRowNumber++;
             }
-            ((_Workbook)wbSource).Close(Missing.Value, Missing.Value, Missing.Value);
+            catch
+            {
+                // Definitions this file did not reach still move down one row, so all columns
+                // stay on the same row for the next file.
+                foreach (TransferDef def in List.Skip(done))
+                {
+                    def.EmptyRowNumber++;
+                }
+                throw;
+            }
+            finally
+            {
+                ((_Workbook)wbSource).Close(Missing.Value, Missing.Value, Missing.Value);
+            }
         }
 
         internal void RemoveNotUsedWorksheets()
