@@ -106,13 +106,15 @@ namespace Tests
         }
 
         [Fact]
-        public void T3_WithoutFullLicenceStopsAfterThreeFilesAndLeavesSources()
+        public void T3_WithoutFullLicenceStopsAfterThreeFilesAndDeletesOnlyThoseMerged()
         {
             for (int i = 1; i <= 3; i++)
             {
                 File.Copy(Path.Combine(source, "b.xlsx"), Path.Combine(source, "d" + i + ".xlsx"));
             }
             MergeDefinition definition = Definition(Path.Combine(dir, "wynik.xlsx"));
+            definition.PostExecAction = PostExecActionEnum.Delete;
+            string[] sources = Directory.GetFiles(source);
             using (Progress progress = new Progress(definition, false))
             {
                 progress.ShowDialog();
@@ -121,7 +123,8 @@ namespace Tests
             Assert.Contains("SCALANIE PRZERWANE ZE WZGLĘDU NA BRAK LICENCJI", definition.TmpActions);
             Assert.Equal(3, definition.TmpActions.Count(a => a.StartsWith("Przetwarzanie pliku")));
             Assert.True(definition.TmpStopTime >= definition.TmpStartTime);
-            Assert.Equal(6, Directory.GetFiles(source).Length);
+            string[] merged = definition.TmpActions.Where(a => a.StartsWith("Przetwarzanie pliku: ")).Select(a => a.Substring("Przetwarzanie pliku: ".Length)).ToArray();
+            Assert.Equal(sources.Except(merged).OrderBy(f => f), Directory.GetFiles(source).OrderBy(f => f));
         }
 
         [Fact]

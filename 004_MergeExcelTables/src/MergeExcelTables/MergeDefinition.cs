@@ -319,10 +319,11 @@ namespace MergeExcelTables
 			{
 				// FileMode.Create truncates an existing file; if serialization fails part way the
 				// old definition is already lost.
-				FileStream fs = new FileStream(path, FileMode.Create);
-				XmlSerializer xs = new XmlSerializer(typeof(MergeDefinition));
-				xs.Serialize(fs, this);
-				fs.Close();
+				using (FileStream fs = new FileStream(path, FileMode.Create))
+				{
+					XmlSerializer xs = new XmlSerializer(typeof(MergeDefinition));
+					xs.Serialize(fs, this);
+				}
 			}
 			catch (Exception ex)
 			{
@@ -335,7 +336,7 @@ namespace MergeExcelTables
 		//otwiera plik z definicją scalania
 		public static MergeDefinition Open(string path)
 		{
-			// Open leaves the stream and reader unclosed if deserialization throws; it does not
+			// Open closes the stream and reader even if deserialization throws; it does not
 			// catch, so a missing file or malformed XML reaches the caller as an exception.
 			FileStream fs = new FileStream(path, FileMode.Open);
 			XmlSerializer xs = new XmlSerializer(typeof(MergeDefinition));
@@ -346,7 +347,15 @@ namespace MergeExcelTables
 			settings.XmlResolver = null;
 			XmlReader reader = XmlReader.Create(fs, settings);
 			MergeDefinition mergeDef;
-			mergeDef = (MergeDefinition)xs.Deserialize(reader);
+			try
+			{
+				mergeDef = (MergeDefinition)xs.Deserialize(reader);
+			}
+			finally
+			{
+				reader.Close();
+				fs.Close();
+			}
 			// The Tmp properties are XmlIgnore, so they are never read from the file; they are
 			// reset here so a loaded definition starts with an empty action list and no error,
 			// stop or unsaved-changes flag. The start and stop times keep their DateTime.MinValue
@@ -357,8 +366,6 @@ namespace MergeExcelTables
 			mergeDef.tmpHaveError = false;
 			mergeDef.tmpNeedSave = false;
 			mergeDef.tmpStopProcessing = false;
-			reader.Close();
-			fs.Close();
             return mergeDef;
 		}
 

@@ -1,5 +1,6 @@
 using System.Linq;
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Diagnostics;
 
@@ -15,6 +16,8 @@ namespace MergeExcelTables
         #region variables
         private static Microsoft.Office.Interop.Excel.Application excelApp;
         private static Microsoft.Office.Interop.Excel.Workbook wbDestination;
+        // pliki scalone w ostatnim przebiegu; tylko je Finalize usuwa lub przenosi
+        private static List<String> mergedFiles = new List<String>();
 
         // do zmiany kultury
         private static CultureInfo oldCI;
@@ -95,11 +98,11 @@ namespace MergeExcelTables
             try
             {
                 mergeDefinition.TmpActions.Add("Listowanie plików w " + (String)(mergeDefinition.SrcFolder));
-                // The file list is taken once, when processing starts. Finalize lists the folder
-                // again with the same mask, so files added in between are deleted or moved without
-                // having been merged. After a licence stop, the files that were never merged are
-                // affected as well.
+                // The file list is taken once, when processing starts. Finalize deletes or moves
+                // only the files merged here, so files added in between, or left after a licence
+                // stop or a stop request, stay where they are.
                 String[] files = Directory.GetFiles(@mergeDefinition.SrcFolder, mergeDefinition.SrcFileMask);
+                mergedFiles.Clear();
 
                 int countFiles = 0;
                 Microsoft.Office.Interop.Excel.Workbook wb;
@@ -115,6 +118,7 @@ namespace MergeExcelTables
                     // source files.
                     wb.Close(false);
                     mergeDefinition.TmpActions.Add("Skoroszyt zamknięty");
+                    mergedFiles.Add(file);
 
                     countFiles += 1;
                     // The file counter is checked only after a file has been merged, so the
@@ -306,9 +310,7 @@ namespace MergeExcelTables
                 {
                     // usuwam pliki źródłowe
                     mergeDefinition.TmpActions.Add("Usuwanie plików z " + (String)(mergeDefinition.SrcFolder));
-                    String[] files = Directory.GetFiles(@mergeDefinition.SrcFolder, mergeDefinition.SrcFileMask);
-                    // This deletes every file that matches the mask, not only the ones that were
-                    // processed.
+                    String[] files = mergedFiles.ToArray();
                     foreach (String file in files)
                     {
                         File.Delete(file);
@@ -344,7 +346,7 @@ namespace MergeExcelTables
 
                     // teraz przenoszę
                     mergeDefinition.TmpActions.Add("Listowanie plików w " + (String)(mergeDefinition.SrcFolder));
-                    String[] files = Directory.GetFiles(@mergeDefinition.SrcFolder, mergeDefinition.SrcFileMask);
+                    String[] files = mergedFiles.ToArray();
                     foreach (String file in files)
                     {
                         String newDestFullFileName = Path.Combine(pathOfFolder, Path.GetFileName(file));

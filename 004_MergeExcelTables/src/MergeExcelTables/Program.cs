@@ -40,15 +40,19 @@ namespace MergeExcelTables
 							MessageBox.Show("Plik " + filename + " nie istnieje.", "Błąd", MessageBoxButtons.OK, MessageBoxIcon.Error);
 							return;
 						}
+						MergeDefinition md;
 						try
 						{
-							MergeDefinition md = MergeDefinition.Open(filename);
-							Application.Run(new StartForm(md, splash));
+							md = MergeDefinition.Open(filename);
 						}
 						catch 
 						{
 							MessageBox.Show("Plik " + filename + " nie jest poprawny.", "Błąd", MessageBoxButtons.OK, MessageBoxIcon.Error);
+							return;
 						}
+						// Only reading the file is guarded here; errors inside the editor are not taken
+						// for a bad file.
+						Application.Run(new StartForm(md, splash));
 					}
 					else
 					{
