@@ -45,37 +45,43 @@ namespace DALDAZA
                 return;
             }
             XmlTextReader xmlRead = new XmlTextReader(configurationFileName);
-            while (xmlRead.Read())
+            try
             {
-                switch (xmlRead.NodeType)
+                while (xmlRead.Read())
                 {
-                    case XmlNodeType.Element: // The node is an element.
+                    switch (xmlRead.NodeType)
+                    {
+                        case XmlNodeType.Element: // The node is an element.
 
-                        if (xmlRead.Name == "Limit")
-                        {
-                            // Stored minutes are multiplied by 60 (for example, 90 becomes 5400
-                            // s). A bad or missing attribute throws and the read stops.
-                            DayLimit item = new DayLimit(
-                                 Rijndael.DecryptSimple(xmlRead.GetAttribute("UserName")).ToUpper(),
-                                int.Parse(Rijndael.DecryptSimple(xmlRead.GetAttribute("LimitPerDay")))*60,
-                                int.Parse(Rijndael.DecryptSimple(xmlRead.GetAttribute("LimitUsed")))*60,
-                                int.Parse(Rijndael.DecryptSimple(xmlRead.GetAttribute("LimitIncrease")))*60,
-                                  DateTime.Parse(Rijndael.DecryptSimple(xmlRead.GetAttribute("LimitUsedDate"))),
-                                  Rijndael.DecryptSimple(xmlRead.GetAttribute("Description"))
-                                );
-                            //sprawdź czy w limitach istnieje limit dla użytkownika
-                            Limit l = limitsXMLFile.limitList.Where((x)=>{return x.UserName==item.UserName;}).FirstOrDefault();
-                            // Records for users with no configured limit are dropped on load. The
-                            // name comparison here is case-sensitive.
-                            if (l != null)
+                            if (xmlRead.Name == "Limit")
                             {
-                                dayLimitList.Add(item);
+                                // Stored minutes are multiplied by 60 (for example, 90 becomes 5400
+                                // s). A bad or missing attribute throws and the read stops.
+                                DayLimit item = new DayLimit(
+                                     Rijndael.DecryptSimple(xmlRead.GetAttribute("UserName")).ToUpper(),
+                                    int.Parse(Rijndael.DecryptSimple(xmlRead.GetAttribute("LimitPerDay")))*60,
+                                    int.Parse(Rijndael.DecryptSimple(xmlRead.GetAttribute("LimitUsed")))*60,
+                                    int.Parse(Rijndael.DecryptSimple(xmlRead.GetAttribute("LimitIncrease")))*60,
+                                      DateTime.Parse(Rijndael.DecryptSimple(xmlRead.GetAttribute("LimitUsedDate"))),
+                                      Rijndael.DecryptSimple(xmlRead.GetAttribute("Description"))
+                                    );
+                                //sprawdź czy w limitach istnieje limit dla użytkownika
+                                Limit l = limitsXMLFile.limitList.Where((x)=>{return x.UserName==item.UserName;}).FirstOrDefault();
+                                // Records for users with no configured limit are dropped on load. The
+                                // name comparison here is case-sensitive.
+                                if (l != null)
+                                {
+                                    dayLimitList.Add(item);
+                                }
                             }
-                        }
-                        break;
+                            break;
+                    }
                 }
             }
-            xmlRead.Close();
+            finally
+            {
+                xmlRead.Close();
+            }
         }
         /// <summary>
         /// Rewrites the whole file from the list. Seconds are cut to whole minutes, so up to 59 s

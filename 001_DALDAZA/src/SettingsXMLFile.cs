@@ -49,25 +49,31 @@ namespace DALDAZA
                 return;
             }
             XmlTextReader xmlRead = new XmlTextReader(configurationFileName);
-            while (xmlRead.Read())
+            try
             {
-                switch (xmlRead.NodeType)
+                while (xmlRead.Read())
                 {
-                    case XmlNodeType.Element: // The node is an element.
+                    switch (xmlRead.NodeType)
+                    {
+                        case XmlNodeType.Element: // The node is an element.
 
-                        if (xmlRead.Name == "IsDebug")
-                        {
-                            // Seed with the current value so it is kept if TryParse fails,
-                            // although TryParse still writes false into the out variable on
-                            // failure.
-                            bool isDebug = Constans.IsDebug;
-                            Boolean.TryParse(xmlRead.GetAttribute("Value"), out isDebug);
-                            Constans.IsDebug = isDebug;
-                        }
-                        break;
+                            if (xmlRead.Name == "IsDebug")
+                            {
+                                // Seed with the current value so it is kept if TryParse fails,
+                                // although TryParse still writes false into the out variable on
+                                // failure.
+                                bool isDebug = Constans.IsDebug;
+                                Boolean.TryParse(xmlRead.GetAttribute("Value"), out isDebug);
+                                Constans.IsDebug = isDebug;
+                            }
+                            break;
+                    }
                 }
             }
-            xmlRead.Close();
+            finally
+            {
+                xmlRead.Close();
+            }
         }
 
         /// <summary>

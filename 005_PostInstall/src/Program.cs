@@ -86,7 +86,7 @@ namespace PostInstall
             if (key == null)
             {
                 key = root.CreateSubKey(extension + "Program.1\\Shell");
-                key.SetValue("", "open");
+                key.SetValue("", "edit");
             }
 
             key = root.OpenSubKey(extension + "Program.1\\Shell\\edit");
