@@ -35,19 +35,25 @@ namespace DALDAZA
                 return;
             }
             XmlTextReader xmlRead = new XmlTextReader(configurationFileName);
-            while (xmlRead.Read())
+            try
             {
-                if (xmlRead.NodeType == XmlNodeType.Element && xmlRead.Name == "Increase")
+                while (xmlRead.Read())
                 {
-                    increaseList.Add(new Increase(
-                        Rijndael.DecryptSimple(xmlRead.GetAttribute("Code")),
-                        int.Parse(Rijndael.DecryptSimple(xmlRead.GetAttribute("Time"))),
-                        DateTime.Parse(Rijndael.DecryptSimple(xmlRead.GetAttribute("ExpireDate"))),
-                        Rijndael.DecryptSimple(xmlRead.GetAttribute("Description")),
-                        Boolean.Parse(Rijndael.DecryptSimple(xmlRead.GetAttribute("WasPrinted")))));
+                    if (xmlRead.NodeType == XmlNodeType.Element && xmlRead.Name == "Increase")
+                    {
+                        increaseList.Add(new Increase(
+                            Rijndael.DecryptSimple(xmlRead.GetAttribute("Code")),
+                            int.Parse(Rijndael.DecryptSimple(xmlRead.GetAttribute("Time"))),
+                            DateTime.Parse(Rijndael.DecryptSimple(xmlRead.GetAttribute("ExpireDate"))),
+                            Rijndael.DecryptSimple(xmlRead.GetAttribute("Description")),
+                            Boolean.Parse(Rijndael.DecryptSimple(xmlRead.GetAttribute("WasPrinted")))));
+                    }
                 }
             }
-            xmlRead.Close();
+            finally
+            {
+                xmlRead.Close();
+            }
         }
 
         public void SaveXMLToFile()

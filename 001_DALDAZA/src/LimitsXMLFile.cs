@@ -37,17 +37,23 @@ namespace DALDAZA
                 return;
             }
             XmlTextReader xmlRead = new XmlTextReader(configurationFileName);
-            while (xmlRead.Read())
+            try
             {
-                if (xmlRead.NodeType == XmlNodeType.Element && xmlRead.Name == "Limit")
+                while (xmlRead.Read())
                 {
-                    limitList.Add(new Limit(
-                        Rijndael.DecryptSimple(xmlRead.GetAttribute("UserName")),
-                        int.Parse(Rijndael.DecryptSimple(xmlRead.GetAttribute("LimitPerDay"))) * 60,
-                        Rijndael.DecryptSimple(xmlRead.GetAttribute("Description"))));
+                    if (xmlRead.NodeType == XmlNodeType.Element && xmlRead.Name == "Limit")
+                    {
+                        limitList.Add(new Limit(
+                            Rijndael.DecryptSimple(xmlRead.GetAttribute("UserName")),
+                            int.Parse(Rijndael.DecryptSimple(xmlRead.GetAttribute("LimitPerDay"))) * 60,
+                            Rijndael.DecryptSimple(xmlRead.GetAttribute("Description"))));
+                    }
                 }
             }
-            xmlRead.Close();
+            finally
+            {
+                xmlRead.Close();
+            }
         }
 
         public void SaveXMLToFile()
