@@ -97,21 +97,21 @@ namespace MergeExcelTables
         {
             try
             {
-                mergeDefinition.TmpActions.Add("Listowanie plików w " + (String)(mergeDefinition.SrcFolder));
+                mergeDefinition.TmpActions.Add("Listowanie plików w " + mergeDefinition.SrcFolder);
                 // The file list is taken once, when processing starts. Finalize deletes or moves
                 // only the files merged here, so files added in between, or left after a licence
                 // stop or a stop request, stay where they are.
-                String[] files = Directory.GetFiles(@mergeDefinition.SrcFolder, mergeDefinition.SrcFileMask);
+                String[] files = Directory.GetFiles(mergeDefinition.SrcFolder, mergeDefinition.SrcFileMask);
                 mergedFiles.Clear();
 
                 int countFiles = 0;
                 Microsoft.Office.Interop.Excel.Workbook wb;
                 foreach (String file in files)
                 {
-                    progressWindow.ShowInfo("Przetwarzanie " + Path.GetFileName((String)file));
-                    mergeDefinition.TmpActions.Add("Przetwarzanie pliku: " + (String)file);
+                    progressWindow.ShowInfo("Przetwarzanie " + Path.GetFileName(file));
+                    mergeDefinition.TmpActions.Add("Przetwarzanie pliku: " + file);
                     mergeDefinition.TmpActions.Add("Otwarcie skoroszytu");
-                    wb = excelApp.Workbooks.Open((String)(file));
+                    wb = excelApp.Workbooks.Open(file);
                     ProcessWorkbook(mergeDefinition, wb);
                     mergeDefinition.TmpActions.Add("Zamykanie skoroszytu");
                     // The source workbook is closed without saving, so merging never changes the
@@ -288,7 +288,7 @@ namespace MergeExcelTables
                 // there is no zero digit in column letters.
                 modulo = (dividend - 1) % 26;
                 columnName = Convert.ToChar(65 + modulo).ToString() + columnName;
-                dividend = (Int32)((dividend - modulo) / 26);
+                dividend = (dividend - modulo) / 26;
             }
             return columnName;
         }
@@ -309,12 +309,11 @@ namespace MergeExcelTables
                 else if (mergeDefinition.PostExecAction == PostExecActionEnum.Delete)
                 {
                     // usuwam pliki źródłowe
-                    mergeDefinition.TmpActions.Add("Usuwanie plików z " + (String)(mergeDefinition.SrcFolder));
-                    String[] files = mergedFiles.ToArray();
-                    foreach (String file in files)
+                    mergeDefinition.TmpActions.Add("Usuwanie plików z " + mergeDefinition.SrcFolder);
+                    foreach (String file in mergedFiles)
                     {
                         File.Delete(file);
-                        mergeDefinition.TmpActions.Add("Usuwanie pliku: " + (String)(file));
+                        mergeDefinition.TmpActions.Add("Usuwanie pliku: " + file);
                     }
                 }
                 else if (mergeDefinition.PostExecAction == PostExecActionEnum.Move)
@@ -345,16 +344,15 @@ namespace MergeExcelTables
                     }
 
                     // teraz przenoszę
-                    mergeDefinition.TmpActions.Add("Listowanie plików w " + (String)(mergeDefinition.SrcFolder));
-                    String[] files = mergedFiles.ToArray();
-                    foreach (String file in files)
+                    mergeDefinition.TmpActions.Add("Listowanie plików w " + mergeDefinition.SrcFolder);
+                    foreach (String file in mergedFiles)
                     {
                         String newDestFullFileName = Path.Combine(pathOfFolder, Path.GetFileName(file));
-                        mergeDefinition.TmpActions.Add("Przenoszę " + (String)(file) + " do " + newDestFullFileName);
+                        mergeDefinition.TmpActions.Add("Przenoszę " + file + " do " + newDestFullFileName);
                         // jeżeli plik istnieje w folderze docelowym to usuń go
                         if (File.Exists(newDestFullFileName) == true)
                         {
-                            mergeDefinition.TmpActions.Add("Plik " + (String)(newDestFullFileName) + " istnieje. Usuwam go.");
+                            mergeDefinition.TmpActions.Add("Plik " + newDestFullFileName + " istnieje. Usuwam go.");
                             File.Delete(newDestFullFileName);
                         }
                         File.Move(file, newDestFullFileName);
