@@ -30,21 +30,20 @@ namespace MergeExcelData
 				// them become the row. Anything after those digits is ignored, so "AB12X" gives
 				// col "AB" and row 12.
 				int i = 0;
-				String Address = value;
 				col = "";
 				// Starting at "0" keeps Int32.Parse from failing when there are no digits; "B"
 				// gives row 0. A run of too many digits still overflows and throws.
 				String rowt = "0";
 
 				row = 0;
-				while (i < Address.Length && System.Char.IsLetter(Address,i))
+				while (i < value.Length && System.Char.IsLetter(value,i))
 				{
-					col = col + Address[i];
+					col = col + value[i];
 					i++;
 				}
-				while (i < Address.Length && System.Char.IsDigit(Address, i))
+				while (i < value.Length && System.Char.IsDigit(value, i))
 				{
-					rowt = rowt + Address[i];
+					rowt = rowt + value[i];
 					i++;
 				}
 				row = Int32.Parse(rowt);

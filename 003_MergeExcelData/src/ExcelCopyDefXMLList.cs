@@ -60,10 +60,7 @@ namespace MergeExcelData
         public void ReadXMLFromFile()
         {
             // A missing file is not an error; the list and paths keep their current contents.
-            Boolean exist = false;
-            exist = File.Exists(configurationFileName);
-
-            if (exist == false)
+            if (!File.Exists(configurationFileName))
             {
                 return;
             }
@@ -74,15 +71,14 @@ namespace MergeExcelData
 
             while (reader.Read())
             {
-                XmlNodeType nType = reader.NodeType;
-                if (nType == XmlNodeType.Element)
+                if (reader.NodeType == XmlNodeType.Element)
                 {
 	                if (reader.Name == "ExcelCopyDef")
 	                {
 						// Each attribute must be present. A missing one makes GetAttribute return
 						// null, and ToUpper then throws. Sheets and cells are upper-cased here and
 						// on save, so saved names compare case-insensitively.
-						ExcelCopyDef encyc =
+						ExcelCopyDef copyDef =
 							 new ExcelCopyDef(
 								   reader.GetAttribute("SheetFrom").ToUpper(),
 								   reader.GetAttribute("CellFrom").ToUpper(),
@@ -93,7 +89,7 @@ namespace MergeExcelData
 
 			                // Rules are appended to what the list already holds. Reading twice
 			                // without clearing gives duplicates.
-			                list.Add(encyc);
+			                list.Add(copyDef);
 	                }
 	                else
 	                {
@@ -126,70 +122,70 @@ namespace MergeExcelData
         public void SaveXMLToFile()
         {
 			// Writes UTF-16 and replaces any existing file at this path.
-			XmlTextWriter reader = new XmlTextWriter(configurationFileName, System.Text.Encoding.Unicode);
+			XmlTextWriter writer = new XmlTextWriter(configurationFileName, System.Text.Encoding.Unicode);
 			try
 			{
-				reader.WriteStartDocument();
-				reader.WriteStartElement("Data");
-                foreach (var encyc in list)
+				writer.WriteStartDocument();
+				writer.WriteStartElement("Data");
+                foreach (var copyDef in list)
                 {
                     // Rules with any empty or unset field are dropped on save, so half-filled grid
                     // rows vanish on reload.
-                    if (!String.IsNullOrEmpty(encyc.CellFrom) && !String.IsNullOrEmpty(encyc.CellTo)
-                           && !String.IsNullOrEmpty(encyc.SheetFrom) && !String.IsNullOrEmpty(encyc.SheetTo)
-                           && !String.IsNullOrEmpty(encyc.Description))
+                    if (!String.IsNullOrEmpty(copyDef.CellFrom) && !String.IsNullOrEmpty(copyDef.CellTo)
+                           && !String.IsNullOrEmpty(copyDef.SheetFrom) && !String.IsNullOrEmpty(copyDef.SheetTo)
+                           && !String.IsNullOrEmpty(copyDef.Description))
                     {
-                        reader.WriteStartElement("ExcelCopyDef");
-                        reader.WriteStartAttribute("SheetFrom");
-                        reader.WriteString(encyc.SheetFrom.ToUpper());
-                        reader.WriteEndAttribute();
-                        reader.WriteStartAttribute("CellFrom");
-                        reader.WriteString(encyc.CellFrom.ToUpper());
-                        reader.WriteEndAttribute();
-                        reader.WriteStartAttribute("SheetTo");
-                        reader.WriteString(encyc.SheetTo.ToUpper());
-                        reader.WriteEndAttribute();
-                        reader.WriteStartAttribute("CellTo");
-                        reader.WriteString(encyc.CellTo.ToUpper());
-                        reader.WriteEndAttribute();
-                        reader.WriteStartAttribute("Description");
-                        reader.WriteString(encyc.Description);
-                        reader.WriteEndAttribute();
-                        reader.WriteEndElement();
+                        writer.WriteStartElement("ExcelCopyDef");
+                        writer.WriteStartAttribute("SheetFrom");
+                        writer.WriteString(copyDef.SheetFrom.ToUpper());
+                        writer.WriteEndAttribute();
+                        writer.WriteStartAttribute("CellFrom");
+                        writer.WriteString(copyDef.CellFrom.ToUpper());
+                        writer.WriteEndAttribute();
+                        writer.WriteStartAttribute("SheetTo");
+                        writer.WriteString(copyDef.SheetTo.ToUpper());
+                        writer.WriteEndAttribute();
+                        writer.WriteStartAttribute("CellTo");
+                        writer.WriteString(copyDef.CellTo.ToUpper());
+                        writer.WriteEndAttribute();
+                        writer.WriteStartAttribute("Description");
+                        writer.WriteString(copyDef.Description);
+                        writer.WriteEndAttribute();
+                        writer.WriteEndElement();
                     }
                 }
 
                 // Written once after all rules. The reader takes attributes by name, so their order
                 // here does not matter.
-                reader.WriteStartElement("ExcelCopyPath");
-                reader.WriteStartAttribute("DestinationFile");
-                reader.WriteString(excelCopyPath.DestinationFile);
-                reader.WriteEndAttribute();
-                reader.WriteStartAttribute("SourcePath");
-                reader.WriteString(excelCopyPath.SourcePath);
-                reader.WriteEndAttribute();
-                reader.WriteStartAttribute("Overwrite");
+                writer.WriteStartElement("ExcelCopyPath");
+                writer.WriteStartAttribute("DestinationFile");
+                writer.WriteString(excelCopyPath.DestinationFile);
+                writer.WriteEndAttribute();
+                writer.WriteStartAttribute("SourcePath");
+                writer.WriteString(excelCopyPath.SourcePath);
+                writer.WriteEndAttribute();
+                writer.WriteStartAttribute("Overwrite");
                 // bool.ToString gives "True"/"False", which Boolean.Parse reads back.
-                reader.WriteString(excelCopyPath.Overwite.ToString());
-                reader.WriteEndAttribute();
-                reader.WriteStartAttribute("OpenAfterFinishing");
-                reader.WriteString(excelCopyPath.OpenAfterFinishing.ToString());
-                reader.WriteEndAttribute();
-                reader.WriteStartAttribute("ShowWindow");
-                reader.WriteString(excelCopyPath.ShowWindow.ToString());
-                reader.WriteEndAttribute();
-                reader.WriteStartAttribute("DontRemove");
-                reader.WriteString(excelCopyPath.DontRemove.ToString());
-                reader.WriteEndAttribute();
-                reader.WriteEndElement();
+                writer.WriteString(excelCopyPath.Overwrite.ToString());
+                writer.WriteEndAttribute();
+                writer.WriteStartAttribute("OpenAfterFinishing");
+                writer.WriteString(excelCopyPath.OpenAfterFinishing.ToString());
+                writer.WriteEndAttribute();
+                writer.WriteStartAttribute("ShowWindow");
+                writer.WriteString(excelCopyPath.ShowWindow.ToString());
+                writer.WriteEndAttribute();
+                writer.WriteStartAttribute("DontRemove");
+                writer.WriteString(excelCopyPath.DontRemove.ToString());
+                writer.WriteEndAttribute();
+                writer.WriteEndElement();
 
-                reader.WriteEndElement();
-				reader.WriteEndDocument();
-                reader.Flush();
+                writer.WriteEndElement();
+				writer.WriteEndDocument();
+                writer.Flush();
             }
             finally
             {
-                reader.Close();
+                writer.Close();
             }
         }
 

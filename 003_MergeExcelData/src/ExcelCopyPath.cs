@@ -20,7 +20,7 @@ namespace MergeExcelData
 		/// <summary>
 		/// flaga czy przy nadpisywaniu skorzystać z opcji nadpisywania
 		/// </summary>
-		public Boolean Overwite { get; set; }
+		public Boolean Overwrite { get; set; }
 		
 		/// <summary>
 		/// flaga czy po zakończeniu łączenia otworzyć plik docelowy
@@ -55,7 +55,7 @@ namespace MergeExcelData
         {
             this.SourcePath = sourcePath;
             this.DestinationFile = destinationFile;
-            this.Overwite = overwrite;
+            this.Overwrite = overwrite;
             this.OpenAfterFinishing = openAfterFinishing;
             this.ShowWindow = showWindow;
 			this.DontRemove = dontRemove;

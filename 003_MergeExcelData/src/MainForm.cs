@@ -32,7 +32,7 @@ namespace MergeExcelData
             }
             txtSourcePath.Text = definition.excelCopyPath.SourcePath;
             txtDestinationFile.Text = definition.excelCopyPath.DestinationFile;
-            cbOverwrite.Checked = definition.excelCopyPath.Overwite;
+            cbOverwrite.Checked = definition.excelCopyPath.Overwrite;
             cbOpenAfterFinishing.Checked = definition.excelCopyPath.OpenAfterFinishing;
             cbShowWindow.Checked = definition.excelCopyPath.ShowWindow;
             cbDontRemove.Checked = definition.excelCopyPath.DontRemove;
@@ -56,7 +56,7 @@ namespace MergeExcelData
             }
             definition.excelCopyPath.SourcePath = txtSourcePath.Text;
             definition.excelCopyPath.DestinationFile = txtDestinationFile.Text;
-            definition.excelCopyPath.Overwite = cbOverwrite.Checked;
+            definition.excelCopyPath.Overwrite = cbOverwrite.Checked;
             definition.excelCopyPath.OpenAfterFinishing = cbOpenAfterFinishing.Checked;
             definition.excelCopyPath.ShowWindow = cbShowWindow.Checked;
             definition.excelCopyPath.DontRemove = cbDontRemove.Checked;
@@ -115,7 +115,7 @@ namespace MergeExcelData
             defList.SaveDataGridView(dataGridView);
             defList.destinationFile = definition.excelCopyPath.DestinationFile;
             defList.sourceFolder = definition.excelCopyPath.SourcePath;
-            defList.overwrite = definition.excelCopyPath.Overwite;
+            defList.overwrite = definition.excelCopyPath.Overwrite;
             defList.openAfterFinishing = definition.excelCopyPath.OpenAfterFinishing;
             defList.showWindow = definition.excelCopyPath.ShowWindow;
             defList.dontRemove = definition.excelCopyPath.DontRemove;

@@ -34,11 +34,11 @@ namespace MergeExcelData
                     i = i + 1;
                     if (args.Count() > i)
                     {
-                        string fileToCopy = args[i];
+                        string fileToEdit = args[i];
 
-                        if(!File.Exists(fileToCopy))
+                        if(!File.Exists(fileToEdit))
                         {
-                            MessageBox.Show("Plik " + fileToCopy + " nie istnieje.", "Błąd",
+                            MessageBox.Show("Plik " + fileToEdit + " nie istnieje.", "Błąd",
                                                        MessageBoxButtons.OK, MessageBoxIcon.Error);
                             return;
                         }
@@ -46,13 +46,13 @@ namespace MergeExcelData
                         try
                         {
                             ExcelCopyDefXMLList edf = new ExcelCopyDefXMLList();
-                            edf.ConfigurationFileName = fileToCopy;
+                            edf.ConfigurationFileName = fileToEdit;
                             edf.ReadXMLFromFile();
                             Application.Run(new MainForm(edf));
                         }
                         catch
                         {
-                            MessageBox.Show("Plik " + fileToCopy + " nie jest poprawny.", "Błąd",
+                            MessageBox.Show("Plik " + fileToEdit + " nie jest poprawny.", "Błąd",
                                                        MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                     }
@@ -80,7 +80,7 @@ namespace MergeExcelData
                             // data.
                             defList.destinationFile = edf.excelCopyPath.DestinationFile;
                             defList.sourceFolder = edf.excelCopyPath.SourcePath;
-                            defList.overwrite = edf.excelCopyPath.Overwite;
+                            defList.overwrite = edf.excelCopyPath.Overwrite;
                             defList.openAfterFinishing = edf.excelCopyPath.OpenAfterFinishing;
                             defList.showWindow = edf.excelCopyPath.ShowWindow;
                             defList.dontRemove = edf.excelCopyPath.DontRemove;

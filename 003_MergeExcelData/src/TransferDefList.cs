@@ -187,9 +187,9 @@ namespace MergeExcelData
                 _Worksheet ws;
                 IEnumerable<TransferDef> tds;
                 int lastEmptyrow, actualMax;
-                bool IsTrue;
+                bool rowRising;
                 ExcelArith ea;
-                bool IsEmpty;
+                bool cellFilled;
                 Range workcell;
 
                 IEnumerable<string> worksheets = List.Select(x => x.SheetTo).Distinct();
@@ -201,11 +201,11 @@ namespace MergeExcelData
 
                     lastEmptyrow = 0;
                     actualMax = 0;
-                    IsTrue = true;
+                    rowRising = true;
                     // Repeats whole passes until the shared free row stops rising, so every column
                     // on this sheet ends up on the same row even if a later column pushed the row
                     // down after earlier ones were set.
-                    while (IsTrue)
+                    while (rowRising)
                     {
                         foreach (TransferDef def in tds)
                         {
@@ -213,13 +213,13 @@ namespace MergeExcelData
                             // Starts no higher than the row already reached by other columns, so a
                             // row is only accepted if it is empty in every column of this sheet.
                             ea.row = Math.Max(ea.row, actualMax);
-                            IsEmpty = true;
-                            while (IsEmpty)
+                            cellFilled = true;
+                            while (cellFilled)
                             {
                                 workcell = ws.Range[ea.Address];
                                 if (workcell.Value2 == null || workcell.Value2.ToString() == "")
                                 {
-                                    IsEmpty = false;
+                                    cellFilled = false;
                                 }
                                 else
                                 {
@@ -237,7 +237,7 @@ namespace MergeExcelData
                         }
                         else
                         {
-                            IsTrue = false;
+                            rowRising = false;
                         }
                     }
                 }
@@ -465,7 +465,7 @@ namespace MergeExcelData
                 _Worksheet ws;
                 Range range;
 
-                int temp;
+                int number;
                 foreach (TransferDef def in defs)
                 {
                     EAfrom = new ExcelArith(def.CellTo);
@@ -479,15 +479,15 @@ namespace MergeExcelData
                     {
                         EAfrom.row = i;
                         range = ws.Range[EAfrom.Address];
-                        // Resetting temp keeps a cell that fails to parse from lowering the
-                        // maximum, since a failed TryParse sets temp to 0.
-                        temp = maxUsedNumber;
+                        // Resetting number keeps a cell that fails to parse from lowering the
+                        // maximum, since a failed TryParse sets number to 0.
+                        number = maxUsedNumber;
                         if (range.Value2 != null)
                         {
-                            int.TryParse(range.Value2.ToString(), out temp);
-                            if (temp > maxUsedNumber)
+                            int.TryParse(range.Value2.ToString(), out number);
+                            if (number > maxUsedNumber)
                             {
-                                maxUsedNumber = temp;
+                                maxUsedNumber = number;
                             }
                         }
                     }
