@@ -36,11 +36,9 @@ namespace DALDAZA
         {
             // The list is replaced, not cleared, so references held elsewhere keep the old list.
             dayLimitList = new BindingList<DayLimit>();
-            bool exist = false;
-            exist = File.Exists(configurationFileName);
             // A missing file leaves an empty list; records are created on demand by
             // InsertRecordForUser.
-            if (!exist)
+            if (!File.Exists(configurationFileName))
             {
                 return;
             }
@@ -142,7 +140,7 @@ namespace DALDAZA
         {
             //znajdź odpowiedni rekord w tabeli DayLimit
             DayLimit dayLimit = dayLimitList.Where((s) =>{return s.UserName.ToUpper()==userName.ToUpper();}).FirstOrDefault();
-            bool wasSaved = false;
+            bool logOut = false;
             if (dayLimit != null)
             {//wylacz usere jesli wymagane ... 
                 // Example: 3600 + 1800 - 5400 = 0, which means log off.
@@ -152,7 +150,7 @@ namespace DALDAZA
                     return true;//logOutuser
                 }
             }
-            return wasSaved;
+            return logOut;
         }
 
         /// <summary>
@@ -167,7 +165,7 @@ namespace DALDAZA
             {//jesli rekordu nie ma to dodaj nowy
                 limit = InsertRecordForUser(userName);
             }
-            bool wasSaved = false; ;
+            bool wasSaved = false;
             if (limit != null)
             {//rekord jest ... można dodawać
                 // The time is added before the day check, so a tick that crosses midnight is wiped
@@ -193,17 +191,17 @@ namespace DALDAZA
             bool result = false;
             int limitIncrease = dayLimit.LimitIncrease;
             // Time used within the daily limit does not reduce the extra time.
-            int different = Math.Max(dayLimit.LimitUsed - dayLimit.LimitPerDay, 0);
-            limitIncrease = Math.Max(dayLimit.LimitIncreaseSeconds - different, 0);
+            int overuse = Math.Max(dayLimit.LimitUsed - dayLimit.LimitPerDay, 0);
+            limitIncrease = Math.Max(dayLimit.LimitIncreaseSeconds - overuse, 0);
             dayLimit.LimitUsed = 0;
             dayLimit.LimitIncrease = limitIncrease;
             dayLimit.LimitUsedDate = DateTime.Today;
             // The daily limit is refreshed from the current configuration, or set to 0 if the
             // user's limit was removed.
-            Limit limit1 = limitsXMLFile.GetLimitForUser(dayLimit.UserName.ToUpper());
-            if (limit1 != null)
+            Limit limit = limitsXMLFile.GetLimitForUser(dayLimit.UserName.ToUpper());
+            if (limit != null)
             {
-                dayLimit.LimitPerDay = limit1.LimitPerDay;
+                dayLimit.LimitPerDay = limit.LimitPerDay;
                 result = true;
             }
             else

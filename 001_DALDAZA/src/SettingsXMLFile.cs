@@ -39,11 +39,9 @@ namespace DALDAZA
         /// </summary>
         public void ReadXMLFromFile()
         {
-            bool exist = false;
-            exist = File.Exists(configurationFileName);
             // A missing file is written out with the current Constans values, so the next read
             // finds it.
-            if (!exist)
+            if (!File.Exists(configurationFileName))
             {
                 SaveXMLToFile();
                 return;
