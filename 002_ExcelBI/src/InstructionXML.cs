@@ -44,11 +44,9 @@ namespace ExcelBI
                     {
                         // Code and DisplayName are read as written, so every start gives the
                         // same casing as the freshly built list.
-                        string attrCode = reader.GetAttribute("Code");
-                        // Any element missing an attribute throws on GetAttribute's null, and a
-                        // bad IsInstruction or OrderNumber throws from Parse; one damaged entry
-                        // aborts the whole load and leaves the reader open.
-                        Instruction instr = new Instruction(attrCode, reader.GetAttribute("DisplayName"), Boolean.Parse(reader.GetAttribute("IsInstruction")), Int32.Parse(reader.GetAttribute("OrderNumber")), reader.GetAttribute("Description"));
+                        // A missing or bad IsInstruction or OrderNumber throws from Parse; one
+                        // damaged entry aborts the whole load and leaves the reader open.
+                        Instruction instr = new Instruction(reader.GetAttribute("Code"), reader.GetAttribute("DisplayName"), Boolean.Parse(reader.GetAttribute("IsInstruction")), Int32.Parse(reader.GetAttribute("OrderNumber")), reader.GetAttribute("Description"));
                         list.Add(instr);
                     }
                 }
