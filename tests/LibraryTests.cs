@@ -35,7 +35,7 @@ namespace Tests
         }
 
         [Fact]
-        public void D1_TrialRunsOnlyAfterPostInstallRecordedTheDate()
+        public void TrialRunsOnlyAfterPostInstallRecordedTheDate()
         {
             string code = "T" + Guid.NewGuid().ToString("N").Substring(0, 5).ToUpper();
             License before = new LicenseXMLFile(code).License;
@@ -52,7 +52,7 @@ namespace Tests
         }
 
         [Fact]
-        public void D2_OverLimitUserIsLoggedOffAfterGracePeriodOnlyWithFullLicence()
+        public void OverLimitUserIsLoggedOffAfterGracePeriodOnlyWithFullLicence()
         {
             SetLimit(user, 2);
             StringWriter console = new StringWriter();
@@ -84,7 +84,7 @@ namespace Tests
         }
 
         [Fact]
-        public void D2_NewDayTakesOveruseFromExtraTime()
+        public void NewDayTakesOveruseFromExtraTime()
         {
             SetLimit(user, 60);
             counter.AddTime(60);
@@ -100,7 +100,7 @@ namespace Tests
         }
 
         [Fact]
-        public void D3_StatsGiveLimitUsedAndStatusInMinutes()
+        public void StatsGiveLimitUsedAndStatusInMinutes()
         {
             SetLimit(user, 10);
             counter.AddTime(120);
@@ -111,7 +111,7 @@ namespace Tests
         }
 
         [Fact]
-        public void D4_PauseStopsCountingAndRereadsTheFilesAfterThreeSeconds()
+        public void PauseStopsCountingAndRereadsTheFilesAfterThreeSeconds()
         {
             SetLimit(user, 10);
             counter.AddTime(60);
@@ -134,7 +134,7 @@ namespace Tests
         }
 
         [Fact]
-        public void D5_CleanDataDropsDaysOfUsersWithoutLimit()
+        public void CleanDataDropsDaysOfUsersWithoutLimit()
         {
             SetLimit(user, 10);
             SetLimit("INNY", 10);
@@ -150,7 +150,7 @@ namespace Tests
         }
 
         [Fact]
-        public void D6_SettingsFileSwitchesDebugLog()
+        public void SettingsFileSwitchesDebugLog()
         {
             string path = Path.Combine(TestEnvironment.NewDir("settings"), "settings.xml");
             new SettingsXMLFile(path);
@@ -167,7 +167,7 @@ namespace Tests
         }
 
         [Fact]
-        public void D7_EventEntryLandsInTheServiceLog()
+        public void EventEntryLandsInTheServiceLog()
         {
             string message = "Wpis " + Guid.NewGuid();
             AppLog.WriteEventEntry(message);
@@ -175,7 +175,7 @@ namespace Tests
         }
 
         [Fact]
-        public void D8_ExtraTimeCodesAreRandomAndSurviveSaving()
+        public void ExtraTimeCodesAreRandomAndSurviveSaving()
         {
             Increase first = new Increase();
             Increase second = new Increase();
@@ -194,7 +194,7 @@ namespace Tests
         }
 
         [Fact]
-        public void D9_ClipImageCutsTheRectangle()
+        public void ClipImageCutsTheRectangle()
         {
             Bitmap image = new Bitmap(20, 10);
             image.SetPixel(6, 3, Color.Red);
@@ -204,7 +204,7 @@ namespace Tests
         }
 
         [Fact]
-        public void B1_CatalogueIsWrittenOnFirstUseAndReadBackUnchanged()
+        public void CatalogueIsWrittenOnFirstUseAndReadBackUnchanged()
         {
             File.Delete(Path.Combine(TestEnvironment.BinDir, "instructions.xml"));
             InstructionXML first = new InstructionXML();
@@ -218,7 +218,7 @@ namespace Tests
     public class PostInstallTests
     {
         [Fact]
-        public void P1_RecordsInstallDateAndRegistersEditCommands()
+        public void RecordsInstallDateAndRegistersEditCommands()
         {
             TestEnvironment.Init();
             string code = "P" + Guid.NewGuid().ToString("N").Substring(0, 5).ToUpper();

@@ -82,7 +82,7 @@ namespace Tests
         }
 
         [Fact]
-        public void E3_RunsDefinitionsCreatingThenAppending()
+        public void RunsDefinitionsCreatingThenAppending()
         {
             string destination = Path.Combine(dir, "wynik.xlsx");
             string definition = Definition("ankiety.med", destination, false, false);
@@ -106,7 +106,7 @@ namespace Tests
         }
 
         [Fact]
-        public void E3_OverwriteReplacesTheFileAndDontRemoveKeepsDefaultSheet()
+        public void OverwriteReplacesTheFileAndDontRemoveKeepsDefaultSheet()
         {
             string destination = Path.Combine(dir, "wynik.xlsx");
             TestEnvironment.Run("MergeExcelData.exe", Definition("a.med", destination, false, false), Definition("b.med", destination, true, true));
@@ -119,7 +119,7 @@ namespace Tests
         }
 
         [Fact]
-        public void E1_EmptyEditorSavesTheDefinitionItIsGiven()
+        public void EmptyEditorSavesTheDefinitionItIsGiven()
         {
             using (MainForm form = new MainForm())
             {
@@ -154,7 +154,7 @@ namespace Tests
         }
 
         [Fact]
-        public void E2_EditorLoadsTheFileAndSavesChanges()
+        public void EditorLoadsTheFileAndSavesChanges()
         {
             string file = Definition("edycja.med", Path.Combine(dir, "wynik.xlsx"), false, false);
             ExcelCopyDefXMLList definition = new ExcelCopyDefXMLList();
@@ -181,7 +181,7 @@ namespace Tests
         }
 
         [Fact]
-        public void E4_EditorRunsGridRulesAndDropsRowsWithBadAddress()
+        public void EditorRunsGridRulesAndDropsRowsWithBadAddress()
         {
             string destination = Path.Combine(dir, "z-edytora.xlsx");
             using (MainForm form = new MainForm())

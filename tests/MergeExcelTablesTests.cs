@@ -57,7 +57,7 @@ namespace Tests
         }
 
         [Fact]
-        public void T3_MergesListedSheetsByHeaderNameIntoExistingFileAndMovesSources()
+        public void MergesListedSheetsByHeaderNameIntoExistingFileAndMovesSources()
         {
             TestEnvironment.Install("MED");
             string destination = Path.Combine(dir, "wynik.xlsx");
@@ -83,7 +83,7 @@ namespace Tests
         }
 
         [Fact]
-        public void T3_MergesByPositionIntoSheetPerSourceSheetWithSourceColumnAndDeletesSources()
+        public void MergesByPositionIntoSheetPerSourceSheetWithSourceColumnAndDeletesSources()
         {
             TestEnvironment.Install("MED");
             MergeDefinition definition = Definition(Path.Combine(dir, "wynik.xlsx"));
@@ -106,7 +106,7 @@ namespace Tests
         }
 
         [Fact]
-        public void T3_WithoutFullLicenceStopsAfterThreeFilesAndDeletesOnlyThoseMerged()
+        public void WithoutFullLicenceStopsAfterThreeFilesAndDeletesOnlyThoseMerged()
         {
             for (int i = 1; i <= 3; i++)
             {
@@ -128,7 +128,7 @@ namespace Tests
         }
 
         [Fact]
-        public void T1_WizardWalksFiveStepsAndSavesTheDefinition()
+        public void WizardWalksFiveStepsAndSavesTheDefinition()
         {
             MergeDefinition definition = new MergeDefinition();
             string file = Path.Combine(dir, "kreator.met");
@@ -175,7 +175,7 @@ namespace Tests
         }
 
         [Fact]
-        public void T2_WizardOpensOnTheFile()
+        public void WizardOpensOnTheFile()
         {
             MergeDefinition definition = Definition(Path.Combine(dir, "wynik.xlsx"));
             definition.PostExecAction = PostExecActionEnum.Delete;
